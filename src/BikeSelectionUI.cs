@@ -100,6 +100,7 @@ public class BikeSelectionUI : MonoBehaviour {
 	void ShowSpecsAtCurrentIndex()
 	{
 		HideAllSpecs ();
+		specs[bike_index].SetActive (true);
 		
 
 		

@@ -1,0 +1,15 @@
+/// <summary>
+/// The one T of the game: made on first use and kept across scene loads.
+/// </summary>
+public class Singleton<T> where T : class, new () {
+	private static T instance;
+
+	public static T Instance {
+		get {
+			if (instance == null) {
+				instance = new T ();
+			}
+			return instance;
+		}
+	}
+}

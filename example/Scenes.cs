@@ -131,7 +131,7 @@ public static class Scenes {
 		over.Rocket_Die_Ticker = Obj ("Rocket_Die_Ticker", over.gameObject, active: false);
 		Add<Ticker_Handler> ("Ticker_Handler").Tweener1 = Add<TweenPosition> ("Tweener1");
 		Add<Visible_InVisible> ("Visible_InVisible");
-		Add<Find_Distance_For_Multi_Player> ("Find_Distance_For_Multi_Player").Positions = new float[3];
+		Add<Find_Distance_For_Multi_Player> ("Find_Distance_For_Multi_Player");
 
 		float[,] traffic = { { 0, 100 }, { 5, 150 }, { -5, 250 }, { 5, 300 } };
 		for (int i = 0; i < traffic.GetLength (0); i++) {

@@ -242,9 +242,9 @@ public class BikeSelectionUI : MonoBehaviour {
 		Garage.SetActive (false);
 		GUI.SetActive (false);
 		Loading_Screen.SetActive (true);
-		// The interstitial is requested 0.8 s after the click, which is before the 0.2 s
-		// sound-delayed load only if that load has not already run.
-		Invoke ("showInterstitial", 0.8f);
+		// The interstitial is requested 0.1 s after the click, before the 0.2 s sound-delayed load
+		// destroys this object.
+		Invoke ("showInterstitial", 0.1f);
 	}
 	
 	public void BackPressed()

@@ -33,6 +33,10 @@ public class Find_Distance : MonoBehaviour {
 	public bool Is_Empty ;
 	
 	public GameObject Beaten_Player_With_Distance ;
+	
+	private bool Is_Won ;
+	
+	private bool Is_Losing ;
 	// Use this for initialization
 	void Start () {
 		
@@ -104,9 +108,12 @@ public class Find_Distance : MonoBehaviour {
 	
 	void Check(){
 		
-		// Re-queried each frame; Bikes_Position keeps its Start length, so more bikers than at
-		// Start overflow it.
+		// Re-queried each frame; Bikes_Position grows when more bikers are tagged than at Start.
 		All_Bikers =  GameObject.FindGameObjectsWithTag("Enemy") ;
+		
+		if(All_Bikers.Length > Bikes_Position.Length){
+			System.Array.Resize(ref Bikes_Position, All_Bikers.Length);
+			}
 		
 		
 		for(int i = 0 ; i < All_Bikers.Length ; i++){
@@ -141,8 +148,8 @@ public class Find_Distance : MonoBehaviour {
 		
 		if(Level_Is > 5){
 		
-				// Win by elimination fires once no tagged rival remains.
-				if(All_Bikers.Length <= 0){
+				// Win by elimination fires once, when no tagged rival remains.
+				if(All_Bikers.Length <= 0 && !Is_Won){
 			
 						print("all bikers are destroyed");
 			
@@ -175,6 +182,7 @@ public class Find_Distance : MonoBehaviour {
 	
 	public void Game_Won_Player(){
 		
+		Is_Won = true ;
 		
 		Player.SendMessage("PlayWinAnimation");
 		
@@ -192,6 +200,7 @@ public class Find_Distance : MonoBehaviour {
 	
 	public void Game_Won_Player_By_Killing(){
 		
+		Is_Won = true ;
 		
 		Player.SendMessage("PlayWinAnimation");
 		
@@ -252,14 +261,21 @@ public class Find_Distance : MonoBehaviour {
 		if(Distance < - To_Beat_player){
 			
 			
-			// This runs every frame while behind, so each frame starts another coroutine.
-			StartCoroutine(The_Game_Is_Over(4f));
-			
-			Beaten_Player_With_Distance.SetActive(true);
+			// Started once when the player falls behind; catching up again cancels it.
+			if(!Is_Losing){
+				Is_Losing = true ;
+				StartCoroutine("The_Game_Is_Over", 4f);
+				Beaten_Player_With_Distance.SetActive(true);
+				}
 			
 			
 			}else{
 				
+				if(Is_Losing){
+					Is_Losing = false ;
+					StopCoroutine("The_Game_Is_Over");
+					Beaten_Player_With_Distance.SetActive(false);
+					}
 				
 		
 		
@@ -289,8 +305,8 @@ public class Find_Distance : MonoBehaviour {
 		
 		
 		
-		// Runs every frame past the lead, so the win animation and coroutine restart each frame.
-		if(Distance > Distance_To_Beat_Enim){
+		// Fires once, the first frame past the lead.
+		if(Distance > Distance_To_Beat_Enim && !Is_Won){
 			
 			
 			

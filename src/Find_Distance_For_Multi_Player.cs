@@ -20,13 +20,13 @@ public class Find_Distance_For_Multi_Player : MonoBehaviour {
 		
 		Biker_Count = Bikers.Length ;
 		
+		Positions = new float[Biker_Count] ;
 		
 		
 		for(int i = 0 ; i < Biker_Count ; i++){
 			
 			
 			
-			// Positions must already hold at least Biker_Count entries, or this throws.
 			Positions[i] = Bikers[i].transform.position.z ;
 			
 			print("Here Is : Enemy[" + i + "]" + " Position Is: " + Positions[i]) ;

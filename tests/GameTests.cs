@@ -6,6 +6,15 @@ using Xunit;
 
 // Each test builds the example's scenes, then taps, presses keys and lets time run as a player would.
 public class GameTests {
+	// The ad manager that the game finds by its tag; the ad service itself isn't here.
+	class Ads : MonoBehaviour {
+		public static int interstitials;
+
+		void ShowInterstitial () {
+			interstitials++;
+		}
+	}
+
 	readonly StringWriter output = new StringWriter ();
 
 	public GameTests () {
@@ -110,13 +119,17 @@ public class GameTests {
 
 	[Fact]
 	public void Garage_play_starts_the_race_and_back_returns_to_the_levels () {
-		Load ("Garage");
+		Host.Load ("Garage");
+		new GameObject ("ads") { tag = "ad_manager" }.AddComponent<Ads> ();
+		Ads.interstitials = 0;
+		Host.Frame (1 / 60f);
 		Send ("BikeSelectionUI", "RightPressed");
 		Send ("BikeSelectionUI", "PlayPressed");
 		Assert.Equal (2, Singleton<GameController>.Instance.bikeSelected);
 		Assert.True (Shown ("Loading_Screen") && !Shown ("Garage") && !Shown ("GUI"));
 		Wait (0.3f);
 		Assert.True (Shown ("Find_Distance"));
+		Assert.Equal (1, Ads.interstitials);
 
 		Load ("Garage");
 		Send ("BikeSelectionUI", "BackPressed");
@@ -201,6 +214,14 @@ public class GameTests {
 		FourSecondsLater ("Win_Panel");
 		Assert.Equal (2, PlayerPrefs.GetInt ("open_level"));
 		Assert.Equal (1000, PlayerPrefs.GetInt ("user_cash"));
+
+		// A slow frame as the win panel comes still pays once.
+		Race (1);
+		Send ("Player", "Accelerate");
+		WaitFor ("Distance_Ticker");
+		Wait (3.9f);
+		Host.Frame (0.25f);
+		Assert.Equal (2000, PlayerPrefs.GetInt ("user_cash"));
 	}
 
 	[Fact]
@@ -211,6 +232,16 @@ public class GameTests {
 		Assert.InRange (Time.time, 3, 10);
 		FourSecondsLater ("Game_Over_Panel");
 		Assert.Equal (0, PlayerPrefs.GetInt ("open_level"));
+		Wait (0.1f);
+		Assert.False (Shown ("Beaten_Player_With_Distance"));
+
+		// Catching up again within the 4 s takes the banner away and the race goes on.
+		Race (1);
+		Wait (3.9f);
+		Send ("Player", "Accelerate");
+		WaitFor ("Beaten_Player_With_Distance");
+		Wait (4.2f);
+		Assert.False (Shown ("Beaten_Player_With_Distance") || Shown ("Game_Over_Panel"));
 	}
 
 	[Fact]
@@ -238,6 +269,7 @@ public class GameTests {
 		Assert.Equal ("Chase the Biker ", Get<UILabel> ("Print_Distance").text);
 
 		Race (6, false);
+		Assert.Contains ("Here Is : Enemy[2] Position Is: 20", output.ToString ());
 		GameObject.Find ("Enemy3").transform.position = new Vector3 (10, 0, 100);
 		Wait (0.1f);
 		Assert.Equal ("100", Get<UILabel> ("Print_Distance").text);
@@ -246,6 +278,13 @@ public class GameTests {
 		}
 		Wait (0.1f);
 		Assert.Equal ("You Have Killed all your Opponents", Get<UILabel> ("Distance_Ticker_Label").text);
+
+		// A rival spawned ahead of the others becomes the one to beat.
+		Race (6);
+		Wait (3.1f);
+		Send ("Enemy_Manager", "New_Enemy", new Vector3 (0, 0, 300));
+		Wait (0.1f);
+		Assert.InRange (int.Parse (Get<UILabel> ("Print_Distance").text), 400, 450);
 	}
 
 	[Fact]

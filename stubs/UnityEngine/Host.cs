@@ -12,6 +12,7 @@ namespace UnityEngine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public float wake;
+			public string name;
 		}
 
 		internal static List<GameObject> objects = new List<GameObject> ();
@@ -111,8 +112,12 @@ namespace UnityEngine {
 				Remove (child.gameObject);
 		}
 
-		internal static void Begin (MonoBehaviour owner, IEnumerator body) {
-			Advance (new Routine { owner = owner, body = body });
+		internal static void Begin (MonoBehaviour owner, IEnumerator body, string name = null) {
+			Advance (new Routine { owner = owner, body = body, name = name });
+		}
+
+		internal static void Stop (MonoBehaviour owner, string name) {
+			routines.RemoveAll (r => r.owner == owner && r.name == name);
 		}
 
 		// Runs the coroutine to its next yield; it waits there on scaled time.

@@ -165,9 +165,14 @@ namespace UnityEngine {
 			Host.Begin (this, routine);
 		}
 
-		public void StartCoroutine (string methodName) {
+		// A coroutine started by name can be stopped by that name.
+		public void StartCoroutine (string methodName, object value = null) {
 			MethodInfo method = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			StartCoroutine ((IEnumerator) method.Invoke (this, null));
+			Host.Begin (this, (IEnumerator) method.Invoke (this, value == null ? null : new[] { value }), methodName);
+		}
+
+		public void StopCoroutine (string methodName) {
+			Host.Stop (this, methodName);
 		}
 	}
 

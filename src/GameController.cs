@@ -16,7 +16,7 @@ public class GameController {
 	/// <summary>
 	/// True while track N is not bought yet, that is while "track_locked"+N is not 1.
 	/// </summary>
-	public bool getisUnlocked (int track) {
+	public bool getisLocked (int track) {
 		return PlayerPrefs.GetInt ("track_locked" + track) != 1;
 	}
 }

@@ -43,10 +43,10 @@ public class LocationSelectionUI : MonoBehaviour {
 
 	void LoadLocations()
 	{
-		// Entry i is track i + 1. When getisUnlocked returns false, the lock is hidden and the
+		// Entry i is track i + 1. When getisLocked returns false, the lock is hidden and the
 		// collider is enabled.
 		for (int i=0; i < locationsArray.Length; i++) {
-			if(!Singleton<GameController>.Instance.getisUnlocked(i+1)){
+			if(!Singleton<GameController>.Instance.getisLocked(i+1)){
 				locationsArray[i].collider.enabled = true;
 				locationsArray[i].GetComponent<ItemClick>().hideLock();
 				
@@ -64,9 +64,9 @@ public class LocationSelectionUI : MonoBehaviour {
 			audio.PlayOneShot(clickClip);
 		}
 		
-		// For tracks 3 and 4, a tap is a purchase attempt when getisUnlocked reports true for that
+		// For tracks 3 and 4, a tap is a purchase attempt when getisLocked reports true for that
 		// track. With too little cash, the tap does nothing at all.
-		if (locNumb == 3 && Singleton<GameController>.Instance.getisUnlocked(3)) {
+		if (locNumb == 3 && Singleton<GameController>.Instance.getisLocked(3)) {
 			// Buy Track
 			if (totalCash >= 5000) {
 				// Have cash to buy
@@ -80,7 +80,7 @@ public class LocationSelectionUI : MonoBehaviour {
 				
 				points.text = totalCash +"";
 			}
-		} else if (locNumb == 4 && Singleton<GameController>.Instance.getisUnlocked(4)) {
+		} else if (locNumb == 4 && Singleton<GameController>.Instance.getisLocked(4)) {
 			// Buy Track
 			if (totalCash >= 8000) {
 				// Have cash to buy

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns rival bikes ahead of a given position, at most one per Next_Anim_Time seconds.
+/// Spawns rival bikes ahead of a given position, at most one per Spawn_Delay seconds.
 /// </summary>
 public class Enemy_Manager : MonoBehaviour {
 	
 	public GameObject _New__Enemy ;
-	private float Temp_Time ;
-	float Next_Anim_Time = 3f ;
+	private float Last_Spawn_Time ;
+	float Spawn_Delay = 3f ;
 	
 	
 	
@@ -15,7 +15,7 @@ public class Enemy_Manager : MonoBehaviour {
 	
 	void Start () {
 	
-		Temp_Time = Time.time;
+		Last_Spawn_Time = Time.time;
 		
 		
 		// Freezes the game at start; something else must restore timeScale before play begins.
@@ -46,13 +46,13 @@ public class Enemy_Manager : MonoBehaviour {
 		// Integer range 0..19 with exclusive max, so the x offset is 0 to 19, never 20.
 		int Line = Random.Range(0,20);
 			
-			if(Time.time > Temp_Time + Next_Anim_Time){
+			if(Time.time > Last_Spawn_Time + Spawn_Delay){
 				
 					Instantiate(_New__Enemy,new Vector3(enim_position.x + Line,enim_position.y,enim_position.z + 150 ),Quaternion.identity) ;
 			 
 			
 				
-				Temp_Time = Time.time ;
+				Last_Spawn_Time = Time.time ;
 		
 				}
 		}
@@ -66,7 +66,7 @@ public class Enemy_Manager : MonoBehaviour {
 		
 		int Line = Random.Range(0,20);
 			
-			if(Time.time > Temp_Time + Next_Anim_Time){
+			if(Time.time > Last_Spawn_Time + Spawn_Delay){
 				
 					// Same as New_Enemy but 200 units ahead, and it shares the same cooldown
 					// timer.
@@ -74,7 +74,7 @@ public class Enemy_Manager : MonoBehaviour {
 			 
 			
 				
-				Temp_Time = Time.time ;
+				Last_Spawn_Time = Time.time ;
 		
 				}
 		}

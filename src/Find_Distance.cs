@@ -191,7 +191,7 @@ public class Find_Distance : MonoBehaviour {
 		Distance_Ticker.SetActive(true);
 		
 		// The 4 s wait runs on scaled time, so it stalls while timeScale is 0.
-		StartCoroutine(_GO(4f));
+		StartCoroutine(The_Game_Is_Won(4f));
 		
 		
 		
@@ -208,7 +208,7 @@ public class Find_Distance : MonoBehaviour {
 		
 		Distance_Ticker.SetActive(true);
 		
-		StartCoroutine(_GO(4f));
+		StartCoroutine(The_Game_Is_Won(4f));
 		
 		
 		
@@ -341,7 +341,7 @@ public class Find_Distance : MonoBehaviour {
 	
 	
 	
-	 IEnumerator _GO(float sec){
+	 IEnumerator The_Game_Is_Won(float sec){
 		
 		
 		

@@ -7,7 +7,7 @@ public class rocket : MonoBehaviour {
 
 	private Transform player_trans;
 	private Vector3 target;
-	private bool flag;
+	private bool time_up;
     
 	void Awake( ){
 		player_trans = GameObject.FindGameObjectWithTag("Player").transform;
@@ -32,7 +32,7 @@ public class rocket : MonoBehaviour {
 			rocket_exist = false;
 			Destroy(this.gameObject);
 		}
-		if (flag) {
+		if (time_up) {
 			rocket_exist = false;
 			Destroy(this.gameObject);
 		}
@@ -55,6 +55,6 @@ public class rocket : MonoBehaviour {
 	IEnumerator count_time () 
 	{
 		yield return new WaitForSeconds(1.5f);
-		flag = true;
+		time_up = true;
 	}
 }

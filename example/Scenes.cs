@@ -50,7 +50,7 @@ public static class Scenes {
 		ui.tweener = Add<TweenAlpha> ("tweener");
 		ui.location = Obj ("location", active: false);
 		ui.locationsArray = new GameObject[4];
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < ui.locationsArray.Length; i++) {
 			GameObject tile = ui.locationsArray[i] = Obj ("Track" + (i + 1), x: 10 * i);
 			Box (tile, 8, 8);
 			ItemClick item = tile.AddComponent<ItemClick> ();
@@ -76,7 +76,7 @@ public static class Scenes {
 		ui.GUI = Obj ("GUI");
 		ui.Loading_Screen = Obj ("Loading_Screen", active: false);
 		ui.specs = new GameObject[5];
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < ui.specs.Length; i++) {
 			ui.specs[i] = Obj ("specs" + i, ui.Garage);
 		}
 		ui.price = Add<UILabel> ("price", ui.GUI);

@@ -290,6 +290,11 @@ public class GameTests {
 	[Fact]
 	public void Rival_senses_traffic_and_the_player () {
 		Race (1, false);
+		// A rival spawned beside a car senses it from its first frame.
+		GameObject spawned = (GameObject) UnityEngine.Object.Instantiate (Get<Enemy_Manager> ("Enemy_Manager")._New__Enemy, new Vector3 (0, 0, 250), Quaternion.identity);
+		Wait (0.1f);
+		Assert.True (spawned.GetComponent<Enemy_Bike_AI> ()._Car_Is_At_Left);
+
 		Enemy_Bike_AI rival = Get<Enemy_Bike_AI> ("Enemy");
 		Transform left = GameObject.Find ("AI_car1").transform, ahead = GameObject.Find ("AI_car2").transform;
 		left.position = new Vector3 (0, 0, 70);

@@ -75,14 +75,15 @@ namespace UnityEngine {
 			return Active ().SelectMany (o => o.components).OfType<MonoBehaviour> ().Where (b => b.enabled).ToList ();
 		}
 
+		// One frame in Unity's order: Start for new scripts, the triggers, Update, coroutines, LateUpdate.
 		public static void Frame (float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Triggers ();
 			foreach (MonoBehaviour script in Scripts ().Where (b => !b.started)) {
 				script.started = true;
 				Call (script, "Start");
 			}
+			Triggers ();
 			foreach (MonoBehaviour script in Scripts ().Where (b => b.started))
 				Call (script, "Update");
 			foreach (Routine routine in routines.ToArray ()) {
